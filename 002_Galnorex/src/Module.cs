@@ -1,0 +1,48 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Security;
+
+partial class Module
+{
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "sqrt")]
+    [SuppressUnmanagedCodeSecurity]
+    public extern static double sqrt(double x);
+
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "exp")]
+    [SuppressUnmanagedCodeSecurity]
+    public extern static double exp(double x);
+
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "log")]
+    [SuppressUnmanagedCodeSecurity]
+    public extern static double log(double x);
+
+    [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "memcpy")]
+    [SuppressUnmanagedCodeSecurity]
+    public extern static unsafe int g(void* dest, uint count, void* src);
+
+    public static void e()
+    {
+        b = sqrt(2 * Math.PI);
+    }
+
+    public static void f()
+    {
+        d = sqrt(2 * Math.PI);
+    }
+
+    public static double DN(double x)
+    {
+        return exp(-x * x / 2) / d;
+    }
+
+    public static double N(double x)
+    {
+        if (x >= 0)
+        {
+            var k2 = 1 / (1 + 0.2316419 * x);
+            return 1 - DN(x) * k2 * (0.31938153 + k2 * (-0.356563782 + k2 * (1.781477937 + k2 * (-1.821255978 + k2 * 1.330274429))));
+        }
+        else
+            return 1 - N(-x);
+    }
+}
