@@ -6,7 +6,7 @@ using Galnorex;
 
 internal class Module
 {
-	public static int main()
+	public static int Main()
 	{
 		Galnorex.Call c = null;
 		c = new Galnorex.Call();

@@ -4,6 +4,16 @@ using System.Security;
 
 partial class Module
 {
+    static double b, d;
+
+    static Module()
+    {
+        NativeLibrary.SetDllImportResolver(typeof(Module).Assembly, (name, assembly, path) =>
+            name == "msvcrt.dll" && !OperatingSystem.IsWindows() ? NativeLibrary.Load("libm.so.6") : IntPtr.Zero);
+        e();
+        f();
+    }
+
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "sqrt")]
     [SuppressUnmanagedCodeSecurity]
     public extern static double sqrt(double x);

@@ -11,19 +11,19 @@ namespace Galnorex
 
         private double value;
 
-        public void set_Spot(double S)
+        public double Spot
         {
-            this.S = S;
+            set { S = value; }
         }
 
-        public void set_Volatility(double sigma)
+        public double Volatility
         {
-            this.sigma = sigma;
+            set { sigma = value; }
         }
 
-        public void set_RiskFreeRate(double r)
+        public double RiskFreeRate
         {
-            this.r = r;
+            set { r = value; }
         }
 
         public double Strike
@@ -47,7 +47,7 @@ namespace Galnorex
                     double d1 = (Module.log(S / X) + (r + sigma * sigma / 2) * T) / (sigma * Module.sqrt(T));
                     double d2 = d1 - sigma * Module.sqrt(T);
 
-                    result = -S * Module.N(-d1) + X * Module.exp(-r * T) * Module.N(-d2);
+                    result = S * Module.N(d1) - X * Module.exp(-r * T) * Module.N(d2);
                 }
 
                 return result;
