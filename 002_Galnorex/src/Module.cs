@@ -28,7 +28,7 @@ partial class Module
 
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "memcpy")]
     [SuppressUnmanagedCodeSecurity]
-    public extern static unsafe int g(void* dest, void* src, uint count);
+    public extern static unsafe int memcpy(void* dest, void* src, uint count);
 
     public static void e()
     {
