@@ -4,14 +4,14 @@ using System.Security;
 
 partial class Module
 {
-    static double b, d;
+    static double unusedSqrtTwoPi, sqrtTwoPi;
 
     static Module()
     {
         NativeLibrary.SetDllImportResolver(typeof(Module).Assembly, (name, assembly, path) =>
             name == "msvcrt.dll" && !OperatingSystem.IsWindows() ? NativeLibrary.Load("libm.so.6") : IntPtr.Zero);
-        e();
-        f();
+        InitUnusedSqrtTwoPi();
+        InitSqrtTwoPi();
     }
 
     [DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "sqrt")]
@@ -30,19 +30,19 @@ partial class Module
     [SuppressUnmanagedCodeSecurity]
     public extern static unsafe int memcpy(void* dest, void* src, uint count);
 
-    public static void e()
+    public static void InitUnusedSqrtTwoPi()
     {
-        b = sqrt(2 * Math.PI);
+        unusedSqrtTwoPi = sqrt(2 * Math.PI);
     }
 
-    public static void f()
+    public static void InitSqrtTwoPi()
     {
-        d = sqrt(2 * Math.PI);
+        sqrtTwoPi = sqrt(2 * Math.PI);
     }
 
     public static double DN(double x)
     {
-        return exp(-x * x / 2) / d;
+        return exp(-x * x / 2) / sqrtTwoPi;
     }
 
     public static double N(double x)
