@@ -8,8 +8,7 @@ internal class Module
 {
 	public static int Main()
 	{
-		Galnorex.Call c = null;
-		c = new Galnorex.Call();
+		Call c = new Call();
 		c.Strike = 100.0;
 		c.Expiry = 1.0;
 		c.Spot = 90.0;
